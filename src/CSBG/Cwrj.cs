@@ -1,0 +1,44 @@
+using Aisino.fwkp.Plugin;
+using Aisino.FrmSjbb.plugin;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+
+namespace RalvoNo.CSBG
+{
+    class Cwrj
+    {
+        private static RalvoNo.Utils.IniFiles iniFile = new Utils.IniFiles(Path.Combine(Directory.GetCurrentDirectory(), "ythHelper.ini"));
+        //用友下载地址
+        private static string A3DownloadUrl = @"http://www.downloads.example/index.php/gongjuruanjian-view-id-31.html";
+        private static string A6DownloadUrl = @"http://www.downloads.example/index.php/gongjuruanjian-view-id-32.html";
+        public static void gotoA3()
+        {
+            string proramPath = iniFile.ReadString("sysconfig", "A3URL", "");
+            bool flag = CommonUtils.pingUrlSuccess(proramPath);
+            if (flag)
+            {
+                System.Diagnostics.Process.Start("IEXPLORE.EXE", proramPath);
+            }
+            else
+            {
+                Aisino.utils.FTP ftp = new Aisino.utils.FTP();
+                string remoteDir = "财税服务平台\\download\\";
+                ftp.showDownload("0002", remoteDir);
+            }
+        }
+        public static void gotoA6()
+        {
+            string proramPath = iniFile.ReadString("sysconfig", "A6URL", "");
+            bool flag = CommonUtils.pingUrlSuccess(proramPath);
+            if (flag)
+            {
+                System.Diagnostics.Process.Start("IEXPLORE.EXE", proramPath);
+            }
+            else
+            {
+                System.Diagnostics.Process.Start("IEXPLORE.EXE", A6DownloadUrl);
+            }
+        }
+    }
+}
