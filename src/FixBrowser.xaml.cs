@@ -6,7 +6,6 @@ using Aisino.FrmSjbb.plugin.SJBB;
 using RalvoNo.Entity;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
-using Aisino.FrmAqjc.plugin.AQJC;
 
 namespace RalvoNo
 {

@@ -1,4 +1,3 @@
-using Aisino.fwkp.Plugin;
 using Aisino.FrmSjbb.plugin;
 using System.Diagnostics;
 using System.IO;

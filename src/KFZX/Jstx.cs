@@ -1,5 +1,4 @@
 using System;
-using Aisino.fwkp.Plugin;
 using Aisino.FrmSjbb.plugin;
 using System.Windows.Forms;
 using System.Diagnostics;

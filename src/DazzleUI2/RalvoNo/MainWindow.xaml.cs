@@ -63,6 +63,7 @@ namespace DazzleUI2.RalvoNo
             if (loginForm.DialogResult != System.Windows.Forms.DialogResult.OK)
             {
                 this.Close();
+                Environment.Exit(0);
             }
 
             InitializeComponent();
