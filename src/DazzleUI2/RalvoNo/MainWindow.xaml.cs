@@ -307,7 +307,7 @@ namespace DazzleUI2.RalvoNo
         }
         private void ctnBtnWscb_Click(object sender, RoutedEventArgs e)
         {
-            WssbUtils.execWssb();         
+            Wscb.gotoWscb();
         }
         private void ctnBtnWsrz_Click(object sender, RoutedEventArgs e)
         {
