@@ -15,29 +15,20 @@ using System.Web.Script.Serialization;
 
 namespace YthServer
 {
-    public static class Program
+    static class Program
     {
-        private static HttpListener listener;
-
-        public static void Main(string[] args)
+        static void Main(string[] args)
         {
-            listener = new HttpListener();
+            HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + args[0] + "/");
             listener.Start();
             Console.WriteLine("YthServer listening on port " + args[0]);
             while (true)
             {
-                HttpListenerContext ctx;
-                try { ctx = listener.GetContext(); }
-                catch (Exception) { return; } // Stop() was called
+                HttpListenerContext ctx = listener.GetContext();
                 try { Handle(ctx); }
                 catch (Exception ex) { Reply(ctx, 500, "text/plain", ex.Message); }
             }
-        }
-
-        public static void Stop()
-        {
-            listener.Close();
         }
 
         private static List<string[]> Rows(string file)

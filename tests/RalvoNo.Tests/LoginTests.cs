@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -8,12 +10,17 @@ using Xunit;
 
 namespace RalvoNo.Tests
 {
-    /// <summary>Runs the platform stand-in (stubs/YthServer) in this process on the port ythHelper.ini names.</summary>
+    /// <summary>
+    /// Runs the platform stand-in (stubs/YthServer) on the port ythHelper.ini names, in its own process:
+    /// System.Web, loaded in this one, would take over Mono's configuration system.
+    /// </summary>
     public sealed class YthServerFixture : IDisposable
     {
+        private readonly Process server = Process.Start(new ProcessStartInfo("mono",
+            "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "YthServer.exe") + "\" 18700") { UseShellExecute = false });
+
         public YthServerFixture()
         {
-            new Thread(() => YthServer.Program.Main(new[] { "18700" })) { IsBackground = true }.Start();
             for (int i = 0; i < 50; i++)
             {
                 try { using (new TcpClient("127.0.0.1", 18700)) return; }
@@ -23,7 +30,8 @@ namespace RalvoNo.Tests
 
         public void Dispose()
         {
-            YthServer.Program.Stop();
+            server.Kill();
+            server.WaitForExit();
         }
     }
 
