@@ -179,13 +179,7 @@ namespace RalvoNo.Tests
         // Sets one value under root\path for the action, then removes the keys it created.
         static void WithKey(RegistryKey root, string path, string name, object value, Action action)
         {
-            string[] parts = path.Split('\\');
-            string created = null;
-            for (int i = 1; i <= parts.Length && created == null; i++)
-            {
-                using (RegistryKey k = root.OpenSubKey(string.Join("\\", parts, 0, i)))
-                    if (k == null) created = string.Join("\\", parts, 0, i);
-            }
+            string created = TestSupport.TopMissingKey(root, path);
             using (RegistryKey k = root.CreateSubKey(path)) k.SetValue(name, value);
             try { action(); }
             finally

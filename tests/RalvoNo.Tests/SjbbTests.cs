@@ -25,23 +25,11 @@ namespace RalvoNo.Tests
 
         // The topmost keys the fixes will create, removed afterwards.
         private readonly string[] created = new[] { IE + @"\ZoneMap\Domains\127.0.0.1", IE + @"\Zones\2", LAYERS }
-            .Select(TopMissingKey).Where(k => k != null).Distinct().ToArray();
+            .Select(k => TestSupport.TopMissingKey(Registry.CurrentUser, k)).Where(k => k != null).Distinct().ToArray();
 
         public SjbbTests()
         {
             Environment.SetEnvironmentVariable("USERPROFILE", profile);
-        }
-
-        private static string TopMissingKey(string path)
-        {
-            string[] parts = path.Split('\\');
-            for (int i = 1; i <= parts.Length; i++)
-            {
-                string key = string.Join("\\", parts.Take(i));
-                using (RegistryKey k = Registry.CurrentUser.OpenSubKey(key))
-                    if (k == null) return key;
-            }
-            return null;
         }
 
         public void Dispose()

@@ -76,6 +76,19 @@ namespace RalvoNo.Tests
             return dir;
         }
 
+        /// <summary>The topmost key of path under root that does not exist yet, or null when all do.</summary>
+        public static string TopMissingKey(Microsoft.Win32.RegistryKey root, string path)
+        {
+            string[] parts = path.Split('\\');
+            for (int i = 1; i <= parts.Length; i++)
+            {
+                string key = string.Join("\\", parts, 0, i);
+                using (Microsoft.Win32.RegistryKey k = root.OpenSubKey(key))
+                    if (k == null) return key;
+            }
+            return null;
+        }
+
         /// <summary>
         /// Runs action while a WinForms timer answers every modal dialog (MessageBox included)
         /// with answer. Returns "caption|text" of each dialog answered.
