@@ -45,7 +45,7 @@ namespace RalvoNo
                 return;
             }
             string fromDir = comboBoxRecuFromDir.SelectedItem.ToString();
-            List<FileInfo> arrFiles =  (List <FileInfo>) ReportBackUpAndReduction.WPFInitRecuFileList(fromDir);
+            List<FileInfo> arrFiles =  (List <FileInfo>) ReportBackUpAndReduction.WPFInitRecuFileList(fromDir) ?? new List<FileInfo>();
             // The tree is cleared so that repeated scans replace the root rather than stacking new
             // ones.
             trvPaymentCollectionFile.Items.Clear();
@@ -73,7 +73,8 @@ namespace RalvoNo
         /// </summary>
         private void comboBoxRecuFromDir_SelectionChanged1(object sender, SelectionChangedEventArgs e)
         {
-            InitListPaymentCollectionFile();
+            // Clearing the list on a reload deselects the drive; that is no pick.
+            if (comboBoxRecuFromDir.SelectedItem != null) InitListPaymentCollectionFile();
         }
 
         private void btnScan_Click(object sender, RoutedEventArgs e)

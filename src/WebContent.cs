@@ -15,7 +15,7 @@ namespace RalvoNo
         }
         /// <summary>
         /// Show is modeless and Navigate loads asynchronously, so this returns before the page has
-        /// loaded. Calling it again reuses the same window.
+        /// loaded. Calling it again while the window is open reuses it.
         /// </summary>
         public void gotoUrl(string url)
         {

@@ -31,13 +31,16 @@ namespace RalvoNo.Entity
         /// </summary>
         private string CheckTimeSyncResult(string ip)
         {
+            TcpClient tcpc = null;
             try
             {
-                TcpClient tcpc = new TcpClient(); //根据NISTaddress和NISTport定义连接点
+                tcpc = new TcpClient(); //根据NISTaddress和NISTport定义连接点
                 tcpc.Connect(ip, 37); //使用TCP连接
                 NetworkStream ns = tcpc.GetStream(); //创建一个网络流
                 byte[] rdate = new byte[4];  //定义一个字节数组，4字节共32位空间
-                ns.Read(rdate, 0, 4);  //读数据，返回32位时间值
+                // ReadBytes reads until it has four bytes or the stream ends; a short answer fails at
+                // rdate[3] below and gives the warning.
+                rdate = new System.IO.BinaryReader(ns).ReadBytes(4);  //读数据，返回32位时间值
                 tcpc.Close(); //关闭连接
                 //计算1900年1月1日到读出的时间值的秒数
                 uint t1900 = ((uint)rdate[0] << 24) + ((uint)rdate[1] << 16) + ((uint)rdate[2] << 8) + (uint)rdate[3];
@@ -53,9 +56,9 @@ namespace RalvoNo.Entity
                 // Duration drops the sign, so a clock ahead or behind gives the same text; e.g.
                 // 90061 seconds reads "1天1小时1分钟1秒".
                 TimeSpan ts = tsDate.Subtract(tsNow).Duration();
-                // Empty only when both clocks agree to the tick. Any failure returns the warning
-                // text instead, which DoCheck shows after "时间差:".
-                if (ts.Ticks>0)
+                // Empty when the clocks agree within the protocol's whole second. Any failure returns
+                // the warning text instead, which DoCheck shows after "时间差:".
+                if (ts.TotalSeconds >= 1)
                  return ts.Days.ToString() + "天" + ts.Hours.ToString() + "小时" + ts.Minutes.ToString() + "分钟" + ts.Seconds.ToString() + "秒";
                 else
                     return "";
@@ -63,6 +66,10 @@ namespace RalvoNo.Entity
             catch (System.Exception)
             {
                 return "获取网络时间异常，请自行检查本地时间是否准确";
+            }
+            finally
+            {
+                if (tcpc != null) tcpc.Close();
             }
         }
 

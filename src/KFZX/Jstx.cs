@@ -23,7 +23,7 @@ namespace RalvoNo.KFZX
             string execPath = string.Empty;
             try
             {
-                RegistryKey subRegKey = Registry.ClassesRoot.OpenSubKey("IMMain\\DefaultIcon");
+                using (RegistryKey subRegKey = Registry.ClassesRoot.OpenSubKey("IMMain\\DefaultIcon"))
                 if (subRegKey != null)
                 {
                     object value = subRegKey.GetValue("");

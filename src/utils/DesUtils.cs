@@ -36,9 +36,9 @@ namespace RalvoNo.utils
                 return Convert.ToBase64String(mStream.ToArray());
 
             }
-            catch (Exception err)
+            catch (Exception)
             {
-                return encryptString + err.ToString();
+                throw;
             }
 
         }
@@ -60,7 +60,7 @@ namespace RalvoNo.utils
             CryptoStream stream2 = new CryptoStream(stream, provider.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
             stream2.Write(bytes, 0, bytes.Length);
             stream2.FlushFinalBlock();
-            return Encoding.Default.GetString(stream.ToArray());
+            return Encoding.UTF8.GetString(stream.ToArray());
         }
 
         #region ***************** DES 加密 / 解密 密钥设置 *****************

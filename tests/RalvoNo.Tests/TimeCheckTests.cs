@@ -36,9 +36,9 @@ namespace RalvoNo.Tests
         [Fact]
         public void CurrentTimeShowsNoDifferenceBeyondASecond()
         {
-            // The code compares to the tick, and the protocol has whole seconds: a working check shows
-            // 正常 or a sub-second remainder rounded down, 0 or 1 秒 here.
-            Assert.Matches("^(正常|时间差:0天0小时0分钟[01]秒)$", Check(DateTime.UtcNow));
+            // The protocol has whole seconds; the served time is rounded to the nearest one, so the clocks
+            // differ by a fraction of a second, which is 正常.
+            Assert.Equal("正常", Check(DateTime.UtcNow.AddMilliseconds(500)));
         }
 
         [Fact]

@@ -138,8 +138,8 @@ namespace DazzleUI2.RalvoNo
 
 
 
-            // Started last and not waited on. The path is resolved against the current working
-            // directory, not StartupPath as the help file uses.
+            // Started last and not waited on. The path is resolved against StartupPath, the program
+            // folder, as the help file is.
             callAutoupdate();
 
         }
@@ -168,6 +168,7 @@ namespace DazzleUI2.RalvoNo
         {
             if (MessageBox.Show("确定要退出蓝天财税服务平台系统吗？", "警告", MessageBoxButton.YesNo) == MessageBoxResult.Yes)
             {
+                notifyIcon.Dispose();
                 Application.Current.Shutdown();
             }
         }
@@ -192,7 +193,7 @@ namespace DazzleUI2.RalvoNo
         {
 
             //获得当前根目录
-            string temppath = Environment.CurrentDirectory;
+            string temppath = System.Windows.Forms.Application.StartupPath;
             ProcessStartInfo processStartInfo = new ProcessStartInfo(temppath + "\\AutoUpdate.exe");
 
             //启动进程
@@ -382,8 +383,9 @@ namespace DazzleUI2.RalvoNo
                 string urlPath = "http://wlkp.taxportal.example:8083/nsrxt/school/index";
 
                 nsrxtWebBrowser.Navigate(urlPath);
-            });
-            // Runs at once, without waiting for the navigation started above.
+            }, System.Threading.CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
+            // The browser belongs to the UI thread, so the task above is queued there; this line
+            // runs at once, without waiting for it.
             initTitle(this.textBlock_day_nsrxt, this.textBlock_welcome_nsrxt);
         }
 
@@ -467,7 +469,7 @@ namespace DazzleUI2.RalvoNo
                 builder.Append("}");
 
                 sc.SetAttribute("text", builder.ToString());
-                heFrame.AppendChild(sc);
+                wwWeb.Document.Body.AppendChild(sc);
 
                 // Calls by name the function the appended script just defined.
                 wwWeb.Document.InvokeScript("hiddenDiv");
