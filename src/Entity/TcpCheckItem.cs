@@ -37,10 +37,9 @@ namespace RalvoNo.Entity
                 tcpc = new TcpClient(); //根据NISTaddress和NISTport定义连接点
                 tcpc.Connect(ip, 37); //使用TCP连接
                 NetworkStream ns = tcpc.GetStream(); //创建一个网络流
-                byte[] rdate = new byte[4];  //定义一个字节数组，4字节共32位空间
                 // ReadBytes reads until it has four bytes or the stream ends; a short answer fails at
                 // rdate[3] below and gives the warning.
-                rdate = new System.IO.BinaryReader(ns).ReadBytes(4);  //读数据，返回32位时间值
+                byte[] rdate = new System.IO.BinaryReader(ns).ReadBytes(4);  //读数据，返回32位时间值
                 tcpc.Close(); //关闭连接
                 //计算1900年1月1日到读出的时间值的秒数
                 uint t1900 = ((uint)rdate[0] << 24) + ((uint)rdate[1] << 16) + ((uint)rdate[2] << 8) + (uint)rdate[3];
