@@ -1,8 +1,6 @@
-using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using RalvoNo.Entity;
-using RalvoNo.Utils;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 
@@ -29,7 +27,7 @@ namespace RalvoNo
         private void InitCheckList()
         {
             // 时间服务器地址取自ythHelper.ini的TimeServer
-            string timeServer = new IniFiles(Path.Combine(Directory.GetCurrentDirectory(), "ythHelper.ini")).ReadString("sysconfig", "TimeServer", "");
+            string timeServer = new Aisino.utils.Config().TimeServer;
             CheckItemList.Add(new TcpCheckItem("系统时间检测", "未检测", timeServer, "37"));
         }
 

@@ -1,5 +1,3 @@
-using System.IO;
-
 namespace RalvoNo
 {
     /// <summary>
@@ -10,7 +8,7 @@ namespace RalvoNo
         public frmofficeContact()
         {
             this.Text = "联系我们";
-            string url = new RalvoNo.Utils.IniFiles(Path.Combine(Directory.GetCurrentDirectory(), "ythHelper.ini")).ReadString("sysconfig", "ContactUrl", "");
+            string url = new Aisino.utils.Config().ContactUrl;
             // 窗口显示后再打开页面。
             this.Shown += (s, e) => this.gotoUrl(url);
         }

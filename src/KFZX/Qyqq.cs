@@ -1,5 +1,4 @@
 using System.Diagnostics;
-using System.IO;
 
 namespace RalvoNo.KFZX
 {
@@ -10,7 +9,7 @@ namespace RalvoNo.KFZX
         /// </summary>
         public static void OpenQyqq()
         {
-            string url = new RalvoNo.Utils.IniFiles(Path.Combine(Directory.GetCurrentDirectory(), "ythHelper.ini")).ReadString("sysconfig", "QyqqUrl", "");
+            string url = new Aisino.utils.Config().QyqqUrl;
             Process.Start("IEXPLORE.EXE", url);
         }
     }

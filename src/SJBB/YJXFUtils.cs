@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Aisino.utils;
 using Microsoft.Win32;
-using RalvoNo.Utils;
 
 namespace Aisino.FrmSjbb.plugin.SJBB
 {
@@ -108,7 +107,7 @@ namespace Aisino.FrmSjbb.plugin.SJBB
         /// </summary>
         private static string RegisterYthControl()
         {
-            string name = new IniFiles(Path.Combine(Directory.GetCurrentDirectory(), "ythHelper.ini")).ReadString("sysconfig", "YthControl", "");
+            string name = new Config().YthControl;
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
             if (name == "" || !File.Exists(file))
             {

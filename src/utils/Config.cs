@@ -39,5 +39,35 @@ namespace Aisino.utils
         {
             get { return iniFile.ReadString("sysconfig", "WsbsUrl", ""); }
         }
+
+        //发票查询地址
+        public string FpcxUrl
+        {
+            get { return iniFile.ReadString("sysconfig", "FpcxUrl", ""); }
+        }
+
+        //企业QQ地址
+        public string QyqqUrl
+        {
+            get { return iniFile.ReadString("sysconfig", "QyqqUrl", ""); }
+        }
+
+        //联系我们地址
+        public string ContactUrl
+        {
+            get { return iniFile.ReadString("sysconfig", "ContactUrl", ""); }
+        }
+
+        //时间服务器地址
+        public string TimeServer
+        {
+            get { return iniFile.ReadString("sysconfig", "TimeServer", ""); }
+        }
+
+        //一体化平台业务控件的文件名
+        public string YthControl
+        {
+            get { return iniFile.ReadString("sysconfig", "YthControl", ""); }
+        }
     }
 }
