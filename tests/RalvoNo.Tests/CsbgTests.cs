@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Threading.Tasks;
 using BaseFrmInterf;
 using Microsoft.Win32;
@@ -165,11 +163,7 @@ namespace RalvoNo.Tests
             {
                 try
                 {
-                    for (int i = 0; ; i++)
-                    {
-                        try { new TcpClient("127.0.0.1", 2121).Close(); break; }
-                        catch (SocketException) { if (i == 50) throw; Thread.Sleep(100); }
-                    }
+                    TestSupport.WaitForPort(2121);
                     action();
                 }
                 finally { ftp.Kill(); ftp.WaitForExit(); }

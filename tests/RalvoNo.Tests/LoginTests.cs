@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using Aisino.utils;
 using BaseFrmInterf;
@@ -21,11 +19,7 @@ namespace RalvoNo.Tests
 
         public YthServerFixture()
         {
-            for (int i = 0; i < 50; i++)
-            {
-                try { using (new TcpClient("127.0.0.1", 18700)) return; }
-                catch (SocketException) { Thread.Sleep(100); }
-            }
+            TestSupport.WaitForPort(18700);
         }
 
         public void Dispose()

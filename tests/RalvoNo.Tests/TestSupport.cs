@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -34,17 +35,19 @@ namespace RalvoNo.Tests
         /// <summary>Writes a recording program at that path; it logs its file name and arguments.</summary>
         public void AddProgram(string path)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "#!/bin/sh\nprintf '%s %s\\n' \"$(basename \"$0\")\" \"$*\" >> '" + Log + "'\n");
-            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+            Script(path, "printf '%s %s\\n' \"$(basename \"$0\")\" \"$*\" >> '" + Log + "'");
         }
 
         /// <summary>Plants a stand-in that Process.Start(url) runs under Mono; it logs "URL url".</summary>
         public void ExpectUrl(string url)
         {
-            string path = Path.Combine(Dir, url);
+            Script(Path.Combine(Dir, url), "echo 'URL " + url + "' >> '" + Log + "'");
+        }
+
+        private static void Script(string path, string line)
+        {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            File.WriteAllText(path, "#!/bin/sh\necho 'URL " + url + "' >> '" + Log + "'\n");
+            File.WriteAllText(path, "#!/bin/sh\n" + line + "\n");
             Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
         }
 
@@ -74,6 +77,16 @@ namespace RalvoNo.Tests
             string dir = Path.Combine(Path.GetTempPath(), "ralvono-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>Waits up to five seconds for a server to accept on 127.0.0.1:port.</summary>
+        public static void WaitForPort(int port)
+        {
+            for (int i = 0; ; i++)
+            {
+                try { new TcpClient("127.0.0.1", port).Close(); return; }
+                catch (SocketException) { if (i == 50) throw; Thread.Sleep(100); }
+            }
         }
 
         /// <summary>The topmost key of path under root that does not exist yet, or null when all do.</summary>
