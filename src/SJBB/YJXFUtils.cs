@@ -71,7 +71,7 @@ namespace Aisino.FrmSjbb.plugin.SJBB
                         }
                         return "";
                     case XFItemType.JDK:
-                        AddJavaExceptionSite(new Config().WsbsUrl);
+                        AddJavaExceptionSite(RalvoNo.Constants.WSBS_URL);
                         return "";
                 }
                 return "未知的修复项";
