@@ -32,17 +32,17 @@ namespace RalvoNo
         /// </summary>
         private void btnLoginXt_Click(object sender, RoutedEventArgs e)
         {
-            string md5 = "http://wlkp.tax-service.example:8083/nsrxt/school";
+            string urlPath = "http://wlkp.tax-service.example:8083/nsrxt/school";
             if (LoginInfoBean.GetInstance().IsTourist)
             {
-                md5 += "/index";
+                urlPath += "/index";
             }
             else
             {
-                md5 = md5 + "/ythlogin?nsrsbh="+ Uri.EscapeDataString(LoginInfoBean.GetInstance().UserId ?? "");
+                urlPath = urlPath + "/ythlogin?nsrsbh="+ Uri.EscapeDataString(LoginInfoBean.GetInstance().UserId ?? "");
             }
             // Internet Explorer is started by name rather than the default browser.
-            Process.Start("IEXPLORE.EXE", md5);
+            Process.Start("IEXPLORE.EXE", urlPath);
             return;
         }
 

@@ -45,14 +45,14 @@ namespace RalvoNo
 
         private void ctnBtnSfznj_Click(object sender, RoutedEventArgs e)
         {
-            FrmSFZNJ fmAdditionalDeduction = new FrmSFZNJ();
-            fmAdditionalDeduction.ShowDialog();   
+            FrmSFZNJ fmSFZNJ = new FrmSFZNJ();
+            fmSFZNJ.ShowDialog();   
         }
 
         private void ctnBtnYgzsf_Click(object sender, RoutedEventArgs e)
         {
-            FrmYGZFS fmIndividualIncomeTax = new FrmYGZFS();
-            fmIndividualIncomeTax.ShowDialog();
+            FrmYGZFS fmYGZFS = new FrmYGZFS();
+            fmYGZFS.ShowDialog();
         }
         /// <summary>
         /// Captions and enum values pair up: 交通银行 BOCOM, 华夏银行 HB, 广发银行 CGB, 浦发银行 SPDB, 中信银行 CITIC,

@@ -22,7 +22,7 @@ namespace RalvoNo
         /// Replacing the collection through this setter does not rebind the view. The new instance
         /// is shown only after the next InitReportResetListView assigns ItemsSource.
         /// </summary>
-        internal ObservableCollection<RecuFileEntity> FixItemList
+        internal ObservableCollection<RecuFileEntity> RecuFileList
         {
             get { return recuFileList; }
             set { recuFileList = value; }
