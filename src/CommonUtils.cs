@@ -57,18 +57,16 @@ namespace RalvoNo
         /// <returns></returns>
         public static bool deleteShotCut(string shotcutName)
         {
-            string str1 = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);//获取桌面文件存放路径
+            string desktopDir = Environment.GetFolderPath(Environment.SpecialFolder.Desktop);//获取桌面文件存放路径
             // Subfolders are searched too, so a matching shortcut inside any desktop folder is
             // deleted as well.
-            string[] fileList = Directory.GetFiles(str1, "*.lnk", SearchOption.AllDirectories);
-            string[] urlFileList = Directory.GetFiles(str1, "*.url", SearchOption.AllDirectories);
+            string[] fileList = Directory.GetFiles(desktopDir, "*.lnk", SearchOption.AllDirectories);
+            string[] urlFileList = Directory.GetFiles(desktopDir, "*.url", SearchOption.AllDirectories);
 
 
-            string str2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDesktopDirectory);//获取桌面文件存放的公共目录
-            // This list holds the shared desktop's .lnk files and the next one its .url files; the
-            // loops below use them under those swapped names.
-            string[] bjb_urlFileList = Directory.GetFiles(str2, "*.lnk", SearchOption.AllDirectories);
-            string[] bjb_fileList = Directory.GetFiles(str2, "*.url", SearchOption.AllDirectories);
+            string commonDesktopDir = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonDesktopDirectory);//获取桌面文件存放的公共目录
+            string[] bjb_fileList = Directory.GetFiles(commonDesktopDir, "*.lnk", SearchOption.AllDirectories);
+            string[] bjb_urlFileList = Directory.GetFiles(commonDesktopDir, "*.url", SearchOption.AllDirectories);
 
             foreach (var file in fileList)//用户目录下的快捷方式
             {
@@ -80,7 +78,7 @@ namespace RalvoNo
                     File.Delete(file);
                 }
             }
-            foreach (var file in bjb_urlFileList)//公共目录下的快捷方式
+            foreach (var file in bjb_fileList)//公共目录下的快捷方式
             {
                 String f_name = Path.GetFileNameWithoutExtension(file);//去掉文件名中扩展名后的文件名部分
                 if (f_name == shotcutName)//比较两个string字符串的值是否相等
@@ -96,7 +94,7 @@ namespace RalvoNo
                     File.Delete(file);
                 }
             }
-            foreach (var file in bjb_fileList)//公共目录下的快捷方式连接文档
+            foreach (var file in bjb_urlFileList)//公共目录下的快捷方式连接文档
             {
                 String f_name = Path.GetFileNameWithoutExtension(file);//去掉文件名中扩展名后的文件名部分
                 if (f_name == shotcutName)//比较两个string字符串的值是否相等
