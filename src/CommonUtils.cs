@@ -113,11 +113,9 @@ namespace RalvoNo
         /// <returns></returns>
         public static String GetReportConfig(String strKey)
         {
-            string strConfi = "";
             NameValueCollection configurationAppSettings = (NameValueCollection)ConfigurationManager.GetSection("report");
             // Null when the key is absent; a missing "report" section throws here.
-            strConfi = configurationAppSettings[strKey];
-            return strConfi;
+            return configurationAppSettings[strKey];
         }
     }
 

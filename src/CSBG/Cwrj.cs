@@ -13,11 +13,10 @@ namespace RalvoNo.CSBG
         private static string A6DownloadUrl = @"http://www.downloads.example/index.php/gongjuruanjian-view-id-32.html";
         public static void gotoA3()
         {
-            string proramPath = iniFile.ReadString("sysconfig", "A3URL", "");
-            bool flag = CommonUtils.pingUrlSuccess(proramPath);
-            if (flag)
+            string a3Url = iniFile.ReadString("sysconfig", "A3URL", "");
+            if (CommonUtils.pingUrlSuccess(a3Url))
             {
-                System.Diagnostics.Process.Start("IEXPLORE.EXE", proramPath);
+                System.Diagnostics.Process.Start("IEXPLORE.EXE", a3Url);
             }
             else
             {
@@ -28,11 +27,10 @@ namespace RalvoNo.CSBG
         }
         public static void gotoA6()
         {
-            string proramPath = iniFile.ReadString("sysconfig", "A6URL", "");
-            bool flag = CommonUtils.pingUrlSuccess(proramPath);
-            if (flag)
+            string a6Url = iniFile.ReadString("sysconfig", "A6URL", "");
+            if (CommonUtils.pingUrlSuccess(a6Url))
             {
-                System.Diagnostics.Process.Start("IEXPLORE.EXE", proramPath);
+                System.Diagnostics.Process.Start("IEXPLORE.EXE", a6Url);
             }
             else
             {
