@@ -122,8 +122,8 @@ namespace DazzleUI2.RalvoNo
 
             // Array order is menu order. A "-" caption makes WinForms draw a separator instead of
             // an item.
-            System.Windows.Forms.MenuItem[] childen = new System.Windows.Forms.MenuItem[] { open, relogin, line1, showAnnoucement, line2, exit };
-            notifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(childen);
+            System.Windows.Forms.MenuItem[] children = new System.Windows.Forms.MenuItem[] { open, relogin, line1, showAnnoucement, line2, exit };
+            notifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(children);
 
             // Only a left double-click restores the window. A right click is left to the context
             // menu.
@@ -193,11 +193,11 @@ namespace DazzleUI2.RalvoNo
         {
 
             //获得当前根目录
-            string temppath = System.Windows.Forms.Application.StartupPath;
-            ProcessStartInfo processStartInfo = new ProcessStartInfo(temppath + "\\AutoUpdate.exe");
+            string appPath = System.Windows.Forms.Application.StartupPath;
+            ProcessStartInfo processStartInfo = new ProcessStartInfo(appPath + "\\AutoUpdate.exe");
 
             //启动进程
-            Process init = Process.Start(processStartInfo);
+            Process.Start(processStartInfo);
 
         }
 
