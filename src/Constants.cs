@@ -25,15 +25,15 @@ namespace RalvoNo
         public static string RESET_PASS_URL = "";
         //网上综合办税地址
         public static string WSBS_URL = "";
-        private static void initContact() {
+        private static void initContactLeftImage() {
             // Contact
             contactmainImageMenuMap.Add("btnMessaging", 0);
             contactmainImageMenuMap.Add("btnRemote", 1);
             contactmainImageMenuMap.Add("btnEnterpriseQQ", 2);
             contactmainImageMenuMap.Add("btnContact", 3);
         }
-        // initContactLeftImage
-        private static void initContactLeftImage() {
+        // initContact
+        private static void initContact() {
             // Contact
             contactmainPageMenuMap.Add("btnMessaging", 0);
             contactmainPageMenuMap.Add("btnRemote", 1);
