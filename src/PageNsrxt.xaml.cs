@@ -69,7 +69,7 @@ namespace RalvoNo
             return outputString;
         }
 
-        private void hiddenHiv()
+        private void hiddenDiv()
         {
             
         }

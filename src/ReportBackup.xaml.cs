@@ -22,7 +22,7 @@ namespace RalvoNo
         /// <summary>
         /// Matches ChangeBar's signature so the update can be sent through Dispatcher.BeginInvoke.
         /// </summary>
-        private delegate void ChangeProgress(double dd);
+        private delegate void ChangeProgress(double value);
 
         ChangeProgress changeProgressHandler;
 
@@ -42,8 +42,8 @@ namespace RalvoNo
         /// <summary>
         /// Touches the progress bar, so it must run on the UI thread.
         /// </summary>
-        private void ChangeBar(double dd) {
-            this.progressBarBackup.Value = dd;
+        private void ChangeBar(double value) {
+            this.progressBarBackup.Value = value;
         }
 
         private void btnBackup_Click(object sender, RoutedEventArgs e)

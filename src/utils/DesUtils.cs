@@ -56,11 +56,11 @@ namespace RalvoNo.utils
             byte[] bytes = Convert.FromBase64String(decryptString);
             DESCryptoServiceProvider provider = new DESCryptoServiceProvider();
             provider.Mode = CipherMode.ECB;
-            MemoryStream stream = new MemoryStream();
-            CryptoStream stream2 = new CryptoStream(stream, provider.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
-            stream2.Write(bytes, 0, bytes.Length);
-            stream2.FlushFinalBlock();
-            return Encoding.UTF8.GetString(stream.ToArray());
+            MemoryStream mStream = new MemoryStream();
+            CryptoStream cStream = new CryptoStream(mStream, provider.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+            cStream.Write(bytes, 0, bytes.Length);
+            cStream.FlushFinalBlock();
+            return Encoding.UTF8.GetString(mStream.ToArray());
         }
 
         #region ***************** DES 加密 / 解密 密钥设置 *****************
