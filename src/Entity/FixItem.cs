@@ -91,12 +91,12 @@ namespace RalvoNo.Entity
 
 
         /// <summary>
-        /// An empty string from WFPExecXfCmd means success; any other text becomes FixErrMsg.
+        /// An empty string from WPFExecXfCmd means success; any other text becomes FixErrMsg.
         /// Status is set last, so 已处理 appears only after the result is written.
         /// </summary>
         public void doFix()
         {
-            string errMsg = YJXFUtils.WFPExecXfCmd(xfItemType);
+            string errMsg = YJXFUtils.WPFExecXfCmd(xfItemType);
             if (errMsg == "")
             {
                 this.FixResult = "修复成功";

@@ -35,7 +35,7 @@ namespace Aisino.FrmSjbb.plugin.SJBB
         /// <summary>
         /// 执行一项修复：成功返回""，否则返回失败原因。
         /// </summary>
-        public static string WFPExecXfCmd(XFItemType type)
+        public static string WPFExecXfCmd(XFItemType type)
         {
             try
             {

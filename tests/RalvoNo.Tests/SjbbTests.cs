@@ -65,7 +65,7 @@ namespace RalvoNo.Tests
             using (RegistryKey k = Registry.CurrentUser.OpenSubKey(LAYERS))
                 Assert.Equal("RUNASADMIN", k.GetValue(Application.ExecutablePath));
             // A second run adds the tax hall's address no more; the list's other sites stay.
-            Assert.Equal("", YJXFUtils.WFPExecXfCmd(XFItemType.JDK));
+            Assert.Equal("", YJXFUtils.WPFExecXfCmd(XFItemType.JDK));
             Assert.Equal(new[] { "https://other.example/", new Config().WsbsUrl }, File.ReadAllLines(Path.Combine(security, "exception.sites")));
 
             // Mono has no Internet cache folder: the clearing itself, on a temporary one.
@@ -91,7 +91,7 @@ namespace RalvoNo.Tests
                 string regsvr32 = Path.Combine(l.Dir, "regsvr32");
                 l.AddProgram(regsvr32);
                 File.AppendAllText(regsvr32, "exit 5\n");
-                Assert.Equal("控件注册失败，返回码：5", YJXFUtils.WFPExecXfCmd(XFItemType.ACTIVEXCTROL_YTH));
+                Assert.Equal("控件注册失败，返回码：5", YJXFUtils.WPFExecXfCmd(XFItemType.ACTIVEXCTROL_YTH));
             }
         }
 
