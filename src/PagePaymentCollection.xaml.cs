@@ -45,7 +45,7 @@ namespace RalvoNo
                 return;
             }
             string fromDir = comboBoxRecuFromDir.SelectedItem.ToString();
-            List<FileInfo> arrFiles =  (List <FileInfo>) ReportBackUpAndReduction.WPFInitRecuFileList(fromDir) ?? new List<FileInfo>();
+            List<FileInfo> arrFiles = ReportBackUpAndReduction.WPFInitRecuFileList(fromDir) ?? new List<FileInfo>();
             // The tree is cleared so that repeated scans replace the root rather than stacking new
             // ones.
             trvPaymentCollectionFile.Items.Clear();

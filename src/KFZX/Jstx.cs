@@ -33,7 +33,7 @@ namespace RalvoNo.KFZX
                     }
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
 
@@ -52,7 +52,7 @@ namespace RalvoNo.KFZX
                 //调用exe文件
                 Process.Start(startInfo);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 downLoadSoft();
             }
